@@ -152,7 +152,6 @@ namespace PES_2018_Mod_Manager
                     foreach (FileInfo file in cpks)
                     {
                         sizes.Add(file.Length);
-                        size += file.Length;
                         listMods.Items.Add(file.Name);
                         changeFileIcon(file.Name, i);
                         i++;
@@ -1287,7 +1286,6 @@ namespace PES_2018_Mod_Manager
                     File.Copy(file, pathCpk + "\\" + Path.GetFileName(file));
                     FileInfo info = new FileInfo(file);
                     sizes.Add(info.Length);
-                    size += info.Length;
                     listMods.Items.Add(Path.GetFileName(file));
                     changeFileIcon(Path.GetFileName(file), i);
                     i++;
@@ -1433,7 +1431,6 @@ namespace PES_2018_Mod_Manager
                 foreach (FileInfo file in cpks)
                 {
                     sizes.Add(file.Length);
-                    size += file.Length;
                     listMods.Items.Add(file.Name);
                     changeFileIcon(file.Name, i);
                     i++;

@@ -142,5 +142,43 @@ namespace ModManager.Tests
             Start();
             Assert.True(Get<Label>("lblNoCpk").Visible);
         }
+
+        [Fact]
+        public void StatusLineSumsOnlyTheCheckedFiles()
+        {
+            Cpk("a_kits.cpk", 3670016);
+            Cpk("b_balls.cpk", 1048576);
+            Cpk("c_faces.cpk", 100);
+            Start();
+            Item("a_kits.cpk").Checked = true;
+            Item("c_faces.cpk").Checked = true;
+            Assert.Equal("Selected: 2; Total size: 3MB", Get<Label>("lblItemsInfo").Text);
+            Item("a_kits.cpk").Checked = false;
+            Item("c_faces.cpk").Checked = false;
+            Assert.Equal("Selected: 0; Total size: 0MB", Get<Label>("lblItemsInfo").Text);
+        }
+
+        [Fact]
+        public void ContextMenuChecksTheSelectionAndAllInCheckingOrder()
+        {
+            Cpk("a.cpk", 1);
+            Cpk("b.cpk", 1);
+            Cpk("c.cpk", 1);
+            Start();
+            Item("c.cpk").Selected = true;
+            Item("a.cpk").Selected = true;
+            Get<ToolStripMenuItem>("checkToolStripMenuItem").PerformClick();
+            Assert.True(Item("a.cpk").Checked && Item("c.cpk").Checked && !Item("b.cpk").Checked);
+
+            ToolStripMenuItem checkAll = Get<ToolStripMenuItem>("checkAllToolStripMenuItem");
+            checkAll.PerformClick();
+            Assert.Equal("b.cpk", Get<List<string>>("installed")[2]);
+            Assert.Equal("Uncheck All", checkAll.Text);
+            Assert.Equal("Selected: 3; Total size: 0MB", Get<Label>("lblItemsInfo").Text);
+
+            checkAll.PerformClick();
+            Assert.Empty(Get<List<string>>("installed"));
+            Assert.Equal("Check All", checkAll.Text);
+        }
     }
 }
