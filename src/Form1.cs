@@ -1242,10 +1242,11 @@ namespace PES_2018_Mod_Manager
 
                         // After the deleted button, each remaining config button moves into the
                         // previous slot, 30 pixels higher. Cancel is excluded because it was
-                        // already placed from the reduced y.
+                        // already placed from the reduced y, and so is the title label when it
+                        // slides into the freed index.
                         if (previousSelected)
                         {
-                            if (formDelConfig.Controls[i].Text != "Cancel")
+                            if (formDelConfig.Controls[i] is Button && formDelConfig.Controls[i].Text != "Cancel")
                             {
                                 formDelConfig.Controls[i].Location = previousPoint;
                                 formLoadConfig.Controls[i].Location = previousPoint;

@@ -71,6 +71,21 @@ namespace ModManager.Tests
             Get<Button>(control).PerformClick();
         }
 
+        /// <summary>
+        /// Writes a saved configuration: configs\name.cfg with the given lines and configs\name.bin.
+        /// </summary>
+        void Config(string name, byte[] bin, params string[] lines)
+        {
+            Directory.CreateDirectory(Path.Combine(exeDir, "configs"));
+            File.WriteAllLines(Path.Combine(exeDir, "configs", name + ".cfg"), lines);
+            File.WriteAllBytes(Path.Combine(exeDir, "configs", name + ".bin"), bin);
+        }
+
+        static Action<Form> Press(string button)
+        {
+            return dialog => dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+        }
+
         ListView List
         {
             get { return Get<ListView>("listMods"); }
@@ -115,7 +130,7 @@ namespace ModManager.Tests
                 captions.Add(top.Text);
                 object step = queue.Dequeue();
                 if (step is DialogResult) top.DialogResult = (DialogResult)step;
-                else ((Action<Form>)step)(top);
+                else top.BeginInvoke((Action<Form>)step, top);
             };
             timer.Start();
             return captions;
@@ -179,6 +194,38 @@ namespace ModManager.Tests
             checkAll.PerformClick();
             Assert.Empty(Get<List<string>>("installed"));
             Assert.Equal("Check All", checkAll.Text);
+        }
+
+        [Fact]
+        public void DeletingTheLastListedConfigurationKeepsTitlesAndCancelInPlace()
+        {
+            Config("one", new byte[48], "a.cpk");
+            Config("two", new byte[48], "a.cpk");
+            Start();
+            string deleted = Buttons("formDelConfig").Last().Text;
+            string kept = deleted == "one" ? "two" : "one";
+            Answer(Press(deleted), DialogResult.Yes, Press("Cancel"));
+            Click("btnDelete");
+            Assert.False(File.Exists(Path.Combine(exeDir, "configs", deleted + ".cfg")));
+            Assert.False(File.Exists(Path.Combine(exeDir, "configs", deleted + ".bin")));
+            Assert.True(File.Exists(Path.Combine(exeDir, "configs", kept + ".bin")));
+            foreach (string dialog in new[] { "Load", "QuickLoad", "Del" })
+            {
+                Assert.Equal(new[] { kept }, Buttons("form" + dialog + "Config").Select(b => b.Text));
+                Assert.Equal(Point.Empty, Get<Label>("lbl" + dialog + "Title").Location);
+                Assert.Equal(new Point(0, 60), Get<Button>("btn" + dialog + "Cancel").Location);
+            }
+
+            // Deleting the first listed moves the later button up a row.
+            Config("three", new byte[48], "a.cpk");
+            Start();
+            Answer(Press(Buttons("formDelConfig").First().Text), DialogResult.Yes, Press("Cancel"));
+            Click("btnDelete");
+            foreach (string dialog in new[] { "Load", "QuickLoad", "Del" })
+            {
+                Assert.Equal(new Point(0, 30), Buttons("form" + dialog + "Config").Single().Location);
+                Assert.Equal(new Point(0, 60), Get<Button>("btn" + dialog + "Cancel").Location);
+            }
         }
     }
 }
