@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using PES_2018_Mod_Manager;
 using Xunit;
@@ -18,6 +19,7 @@ namespace ModManager.Tests
     {
         static readonly string exeDir = Path.GetDirectoryName(Application.ExecutablePath);
         readonly string mods = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        static readonly string[] six = { "btnGenerate", "btnSave", "btnLoad", "btnQuickLoad", "btnDelete", "btnAdd" };
         Form1 form;
         Timer timer;
 
@@ -86,6 +88,33 @@ namespace ModManager.Tests
             return dialog => dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
         }
 
+        /// <summary>
+        /// DpFileList.bin records for the names in file order, ids counting down from firstId: 4 zero
+        /// bytes, the id, 11 zero bytes, the name padded with zeros to 32 bytes.
+        /// </summary>
+        static byte[] Records(int firstId, params string[] names)
+        {
+            byte[] records = new byte[48 * names.Length];
+            for (int i = 0; i < names.Length; i++)
+            {
+                records[48 * i + 4] = (byte)(firstId - i);
+                Encoding.ASCII.GetBytes(names[i]).CopyTo(records, 48 * i + 16);
+            }
+            return records;
+        }
+
+        void RightClick(string name)
+        {
+            ListViewItem item = Item(name);
+            List.FocusedItem = item;
+            Call("listMods_MouseClick", List, new MouseEventArgs(MouseButtons.Right, 1, item.Bounds.X + 1, item.Bounds.Y + 1, 0));
+        }
+
+        string[] Lines(string file)
+        {
+            return File.ReadAllLines(Path.Combine(exeDir, file));
+        }
+
         ListView List
         {
             get { return Get<ListView>("listMods"); }
@@ -106,10 +135,6 @@ namespace ModManager.Tests
             return Get<Form>(dialog).Controls.OfType<Button>().Where(b => b.Text != "Cancel").ToArray();
         }
 
-        string[] Six()
-        {
-            return new[] { "btnGenerate", "btnSave", "btnLoad", "btnQuickLoad", "btnDelete", "btnAdd" };
-        }
 
         /// <summary>
         /// Answers the modal dialogs that open from now on, one step each in the order they open: a
@@ -118,6 +143,7 @@ namespace ModManager.Tests
         /// </summary>
         List<string> Answer(params object[] steps)
         {
+            if (timer != null) timer.Dispose();
             var captions = new List<string>();
             var queue = new Queue<object>(steps);
             Form last = null;
@@ -146,12 +172,12 @@ namespace ModManager.Tests
             Assert.Equal(new[] { "a_kits.cpk", "b_balls.cpk" }, Names());
             Assert.Equal(Color.FromArgb(48, 147, 0), form.BackColor);
             Assert.Equal(Color.FromArgb(3, 125, 0), Get<Panel>("panelTop").BackColor);
-            Assert.All(Six(), b => Assert.True(Get<Button>(b).Enabled));
+            Assert.All(six, b => Assert.True(Get<Button>(b).Enabled));
             Assert.False(Get<Label>("lblNoCpk").Visible);
 
             Start(null);
             Assert.Empty(List.Items);
-            Assert.All(Six(), b => Assert.False(Get<Button>(b).Enabled));
+            Assert.All(six, b => Assert.False(Get<Button>(b).Enabled));
 
             foreach (string file in Directory.GetFiles(mods)) File.Delete(file);
             Start();
@@ -182,8 +208,15 @@ namespace ModManager.Tests
             Start();
             Item("c.cpk").Selected = true;
             Item("a.cpk").Selected = true;
-            Get<ToolStripMenuItem>("checkToolStripMenuItem").PerformClick();
+            ToolStripMenuItem check = Get<ToolStripMenuItem>("checkToolStripMenuItem");
+            check.PerformClick();
             Assert.True(Item("a.cpk").Checked && Item("c.cpk").Checked && !Item("b.cpk").Checked);
+            RightClick("a.cpk");
+            Assert.Equal("Uncheck", check.Text);
+            check.PerformClick();
+            Assert.Empty(List.CheckedItems);
+            Item("c.cpk").Checked = true;
+            Item("a.cpk").Checked = true;
 
             ToolStripMenuItem checkAll = Get<ToolStripMenuItem>("checkAllToolStripMenuItem");
             checkAll.PerformClick();
@@ -226,6 +259,232 @@ namespace ModManager.Tests
                 Assert.Equal(new Point(0, 30), Buttons("form" + dialog + "Config").Single().Location);
                 Assert.Equal(new Point(0, 60), Get<Button>("btn" + dialog + "Cancel").Location);
             }
+        }
+
+        [Fact]
+        public void ChoosingAFolderListsItSavesItAndEnablesActions()
+        {
+            Cpk("a.cpk", 1);
+            Start(null);
+            Get<FolderBrowserDialog>("folderBrowser").SelectedPath = mods;
+            Answer(DialogResult.OK);
+            Click("btnSelectFolder");
+            Assert.Equal(new[] { "a.cpk" }, Names());
+            Assert.Equal(new[] { "path=" + mods, "theme=default" }, Lines("settings.cfg"));
+            Assert.All(six, b => Assert.True(Get<Button>(b).Enabled));
+        }
+
+        [Fact]
+        public void SetPriorityMovesTheItemAndTicksItsPosition()
+        {
+            foreach (string name in new[] { "a.cpk", "b.cpk", "c.cpk", "d.cpk" }) Cpk(name, 1);
+            Start();
+            foreach (string name in new[] { "a.cpk", "b.cpk", "c.cpk" }) Item(name).Checked = true;
+            ToolStripMenuItem setPriority = Get<ToolStripMenuItem>("setPriorityToolStripMenuItem");
+            RightClick("c.cpk");
+            Assert.True(((ToolStripMenuItem)setPriority.DropDownItems[2]).Checked);
+            setPriority.DropDownItems[0].PerformClick();
+            Assert.Equal(new[] { "c.cpk", "b.cpk", "a.cpk" }, Get<List<string>>("installed"));
+            RightClick("c.cpk");
+            Assert.True(((ToolStripMenuItem)setPriority.DropDownItems[0]).Checked);
+            Assert.False(((ToolStripMenuItem)setPriority.DropDownItems[2]).Checked);
+
+            RightClick("d.cpk");
+            Assert.False(setPriority.Enabled);
+        }
+
+        [Fact]
+        public void ChangeIconSavesTheCategoryForTheNextStart()
+        {
+            Cpk("a.cpk", 1);
+            Cpk("b.cpk", 1);
+            Start();
+            Item("a.cpk").Selected = true;
+            Get<ToolStripMenuItem>("kitToolStripMenuItem").PerformClick();
+            Get<ToolStripMenuItem>("ballToolStripMenuItem").PerformClick();
+            Assert.Equal(1, Item("a.cpk").ImageIndex);
+            Assert.Equal(new[] { "a.cpk" }, Lines(Path.Combine("icons", "ball.cfg")));
+            Assert.False(File.Exists(Path.Combine(exeDir, "icons", "kit.cfg")));
+
+            Start();
+            Assert.Equal(1, Item("a.cpk").ImageIndex);
+            Assert.Equal(0, Item("b.cpk").ImageIndex);
+            Item("a.cpk").Selected = true;
+            Get<ToolStripMenuItem>("defaultToolStripMenuItem").PerformClick();
+            Assert.Equal(0, Item("a.cpk").ImageIndex);
+            Assert.False(File.Exists(Path.Combine(exeDir, "icons", "ball.cfg")));
+        }
+
+        [Fact]
+        public void GenerateWritesCheckedFilesLastPriorityFirstAndBacksUpTheOldList()
+        {
+            Cpk("a.cpk", 1);
+            Cpk("b.cpk", 1);
+            string bin = Path.Combine(mods, "DpFileList.bin");
+            Start();
+            List<string> captions = Answer(DialogResult.OK);
+            Click("btnGenerate");
+            Assert.Equal(new[] { "No CPK Checked" }, captions);
+            Assert.False(File.Exists(bin));
+
+            File.WriteAllBytes(bin, new byte[] { 1, 2, 3 });
+            Item("b.cpk").Checked = true;
+            Item("a.cpk").Checked = true;
+            Answer(DialogResult.OK);
+            Click("btnGenerate");
+            Assert.Equal(Records(2, "a.cpk", "b.cpk"), File.ReadAllBytes(bin));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(bin + ".BACKUP"));
+        }
+
+        [Fact]
+        public void AddPrependsCheckedFilesWithIdsAboveTheFirst()
+        {
+            Cpk("a.cpk", 1);
+            Cpk("b.cpk", 1);
+            string bin = Path.Combine(mods, "DpFileList.bin");
+            Start();
+            Item("a.cpk").Checked = true;
+            Item("b.cpk").Checked = true;
+            List<string> captions = Answer(DialogResult.OK);
+            Click("btnAdd");
+            Assert.Equal(new[] { "No DpFileList.bin found" }, captions);
+
+            byte[] old = Records(3, "x.cpk", "y.cpk", "z.cpk");
+            File.WriteAllBytes(bin, old);
+            Answer(DialogResult.OK);
+            Click("btnAdd");
+            Assert.Equal(Records(5, "b.cpk", "a.cpk").Concat(old), File.ReadAllBytes(bin));
+        }
+
+        [Fact]
+        public void SaveWritesTheConfigurationAndAddsItsButtons()
+        {
+            Cpk("a.cpk", 1);
+            Cpk("b.cpk", 1);
+            Start();
+            Item("b.cpk").Checked = true;
+            Item("a.cpk").Checked = true;
+            Answer((Action<Form>)(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Single().Text = "one";
+                Press("Save")(dialog);
+            }), DialogResult.OK);
+            Click("btnSave");
+            Assert.Equal(new[] { "b.cpk", "a.cpk" }, Lines(Path.Combine("configs", "one.cfg")));
+            Assert.Equal(Records(2, "a.cpk", "b.cpk"), File.ReadAllBytes(Path.Combine(exeDir, "configs", "one.bin")));
+            foreach (string dialog in new[] { "formLoadConfig", "formQuickLoadConfig", "formDelConfig" })
+            {
+                Assert.Equal(new[] { "one" }, Buttons(dialog).Select(b => b.Text));
+            }
+        }
+
+        [Fact]
+        public void SaveRefusesAnEmptyNameAndReplacesAUsedOneOnEnter()
+        {
+            Cpk("a.cpk", 1);
+            Config("one", new byte[0], "old.cpk");
+            Start();
+            List<string> captions = Answer(DialogResult.OK);
+            Click("btnSave");
+            Assert.Equal(new[] { "No CPK checked" }, captions);
+
+            Item("a.cpk").Checked = true;
+            captions = Answer(Press("Save"), DialogResult.OK, (Action<Form>)(dialog =>
+            {
+                TextBox name = dialog.Controls.OfType<TextBox>().Single();
+                name.Text = "one";
+                Call("pressedEnter", name, new KeyEventArgs(Keys.Return));
+            }), DialogResult.Yes, DialogResult.OK);
+            Click("btnSave");
+            Assert.Equal(new[] { "Save configuration", "Error: empty configuration name", "Save configuration", "Name already used", "Success" }, captions);
+            Assert.Equal(new[] { "a.cpk" }, Lines(Path.Combine("configs", "one.cfg")));
+            Assert.Equal(Records(1, "a.cpk"), File.ReadAllBytes(Path.Combine(exeDir, "configs", "one.bin")));
+            Assert.Single(Buttons("formLoadConfig"));
+        }
+
+        [Fact]
+        public void LoadChecksTheSavedNamesInOrderAndReportsMissingOnes()
+        {
+            foreach (string name in new[] { "a.cpk", "b.cpk", "c.cpk" }) Cpk(name, 1);
+            Start();
+            List<string> captions = Answer(DialogResult.OK);
+            Click("btnLoad");
+            Assert.Equal(new[] { "No configurations to load" }, captions);
+
+            Config("one", new byte[0], "b.cpk", "gone.cpk", "a.cpk");
+            Start();
+            Item("c.cpk").Checked = true;
+            captions = Answer(Press("one"), DialogResult.OK);
+            Click("btnLoad");
+            Assert.Equal(new[] { "b.cpk", "a.cpk" }, Get<List<string>>("installed"));
+            Assert.False(Item("c.cpk").Checked);
+            Assert.Equal(new[] { "Load configuration", "Files not found" }, captions);
+        }
+
+        [Fact]
+        public void QuickLoadCopiesTheSavedListOverTheGamesList()
+        {
+            Cpk("a.cpk", 1);
+            string bin = Path.Combine(mods, "DpFileList.bin");
+            File.WriteAllBytes(bin, new byte[] { 1 });
+            Config("one", Records(1, "a.cpk"), "a.cpk");
+            Start();
+            Answer(Press("one"), DialogResult.OK);
+            Click("btnQuickLoad");
+            Assert.Equal(Records(1, "a.cpk"), File.ReadAllBytes(bin));
+            Assert.Equal(new byte[] { 1 }, File.ReadAllBytes(bin + ".BACKUP"));
+        }
+
+        [Fact]
+        public void DroppedCpksAreCopiedAndListedOtherFilesRefused()
+        {
+            Cpk("a.cpk", 1);
+            string outside = Path.Combine(mods, "outside");
+            Directory.CreateDirectory(outside);
+            File.WriteAllBytes(Path.Combine(outside, "d.cpk"), new byte[2097152]);
+            File.WriteAllText(Path.Combine(outside, "notes.txt"), "");
+            Start();
+            List<string> captions = Answer(DialogResult.OK);
+            var data = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(outside, "d.cpk"), Path.Combine(outside, "notes.txt") });
+            Call("listMods_DragDrop", List, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            Assert.Equal(new[] { "File not supported" }, captions);
+            Assert.Equal(new[] { "a.cpk", "d.cpk" }, Names());
+            Assert.True(File.Exists(Path.Combine(mods, "d.cpk")));
+            Assert.False(File.Exists(Path.Combine(mods, "notes.txt")));
+            Item("d.cpk").Checked = true;
+            Assert.Equal("Selected: 1; Total size: 2MB", Get<Label>("lblItemsInfo").Text);
+        }
+
+        [Fact]
+        public void HeaderDoubleClickCyclesAndSavesTheTheme()
+        {
+            Start();
+            string[] themes = { "orange", "green", "red", "default" };
+            Color[] colours = { Color.FromArgb(237, 112, 0), Color.FromArgb(48, 147, 0), Color.FromArgb(176, 34, 34), Color.FromArgb(0, 160, 210) };
+            for (int i = 0; i < themes.Length; i++)
+            {
+                Call("pictureHeader_DoubleClick", null, EventArgs.Empty);
+                Assert.Equal(colours[i], form.BackColor);
+                Assert.Equal(new[] { "path=" + mods, "theme=" + themes[i] }, Lines("settings.cfg"));
+            }
+        }
+
+        /// <summary>
+        /// Mono reports Normal for every window state under Xvfb, so the maximize click is seen by
+        /// the layout that resizeWindow recomputes for the current size.
+        /// </summary>
+        [Fact]
+        public void WindowLabelsLayOutAgainAndClose()
+        {
+            Start();
+            form.Size = new Size(900, 500);
+            Call("lblMaximize_Click", null, EventArgs.Empty);
+            Assert.Equal(new Size(689, 418), List.Size);
+            Assert.Equal(new Point(688, 54), Get<Panel>("panelBtns").Location);
+            Assert.Equal(new Point(8, 479), Get<Label>("lblItemsInfo").Location);
+            Call("lblMinimize_Click", null, EventArgs.Empty);
+            Call("lblExit_Click", null, EventArgs.Empty);
+            Assert.True(form.IsDisposed);
         }
     }
 }
