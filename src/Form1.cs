@@ -1401,21 +1401,27 @@ namespace PES_2018_Mod_Manager
             DialogResult folder = folderBrowser.ShowDialog();
             if (folder == DialogResult.OK && String.IsNullOrWhiteSpace(folderBrowser.SelectedPath) == false)
             {
-                // Clears the list, the priority order and the size data together, so indices
-                // restart at 0 for the new folder.
+                // Clears the list, the priority order with its Set priority entries and the size
+                // data together, so indices restart at 0 for the new folder.
                 listMods.Clear();
                 installed.Clear();
+                setPriorityToolStripMenuItem.DropDownItems.Clear();
                 sizes.Clear();
                 size = 0;
+
+                // The config dialogs are built once: here if no folder was set yet, else in
+                // Form1_Load.
+                if (pathCpk == string.Empty)
+                {
+                    createLoadConfigDialog();
+                    createSaveConfigDialog();
+                    createQuickLoadConfigDialog();
+                    createDelConfigDialog();
+                }
                 pathCpk = folderBrowser.SelectedPath;
                 saveSettings();
                 btnGenerate.Enabled = true; btnSave.Enabled = true; btnLoad.Enabled = true; btnQuickLoad.Enabled = true;
                 btnDelete.Enabled = true; btnAdd.Enabled = true;
-
-                createLoadConfigDialog();
-                createSaveConfigDialog();
-                createQuickLoadConfigDialog();
-                createDelConfigDialog();
 
                 int i = 0;
 

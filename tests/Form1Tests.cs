@@ -275,6 +275,33 @@ namespace ModManager.Tests
         }
 
         [Fact]
+        public void ChoosingAFolderAgainKeepsOneButtonPerConfigurationAndEmptiesSetPriority()
+        {
+            Cpk("a.cpk", 1);
+            Config("one", new byte[48], "a.cpk");
+            Start();
+            Item("a.cpk").Checked = true;
+            Get<FolderBrowserDialog>("folderBrowser").SelectedPath = mods;
+            Answer(DialogResult.OK);
+            Click("btnSelectFolder");
+            foreach (string dialog in new[] { "Load", "QuickLoad", "Del" })
+            {
+                Assert.Equal(new Point(0, 30), Buttons("form" + dialog + "Config").Single().Location);
+                Assert.Equal(new Point(0, 60), Get<Button>("btn" + dialog + "Cancel").Location);
+            }
+            Assert.Empty(Get<ToolStripMenuItem>("setPriorityToolStripMenuItem").DropDownItems);
+
+            Item("a.cpk").Checked = true;
+            List<string> captions = Answer((Action<Form>)(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().Single().Text = "two";
+                Press("Save")(dialog);
+            }), DialogResult.OK, DialogResult.No, DialogResult.OK);
+            Click("btnSave");
+            Assert.Equal(new[] { "Save configuration", "Success" }, captions);
+        }
+
+        [Fact]
         public void SetPriorityMovesTheItemAndTicksItsPosition()
         {
             foreach (string name in new[] { "a.cpk", "b.cpk", "c.cpk", "d.cpk" }) Cpk(name, 1);
