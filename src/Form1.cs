@@ -1409,8 +1409,7 @@ namespace PES_2018_Mod_Manager
                 sizes.Clear();
                 size = 0;
 
-                // The config dialogs are built once: here if no folder was set yet, else in
-                // Form1_Load.
+                // The config dialogs are built once, here or in Form1_Load if a folder was set.
                 if (pathCpk == string.Empty)
                 {
                     createLoadConfigDialog();
