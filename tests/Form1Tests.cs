@@ -135,7 +135,6 @@ namespace ModManager.Tests
             return Get<Form>(dialog).Controls.OfType<Button>().Where(b => b.Text != "Cancel").ToArray();
         }
 
-
         /// <summary>
         /// Answers the modal dialogs that open from now on, one step each in the order they open: a
         /// DialogResult closes the dialog with it, an Action works the dialog's controls. Returns the
