@@ -77,15 +77,15 @@ namespace PES_2018_Mod_Manager
             btnGenerate.FlatAppearance.BorderSize = 0; btnSave.FlatAppearance.BorderSize = 0; 
             btnLoad.FlatAppearance.BorderSize = 0;
 
-            // Each line is split on '='. "path" sets the folder and any other key sets the theme.
-            // A line without '=' makes data[1] throw.
+            // Each line is split at its first '='. "path" sets the folder and any other key sets
+            // the theme. A line without '=' makes data[1] throw.
             if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\settings.cfg"))
             {
                 StreamReader sr = new StreamReader(Path.GetDirectoryName(Application.ExecutablePath) + "\\settings.cfg");
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    string[] data = line.Split('=');
+                    string[] data = line.Split(new char[] { '=' }, 2);
                     if (data[0] == "path")
                     {
                         pathCpk = data[1];
@@ -121,8 +121,13 @@ namespace PES_2018_Mod_Manager
                 }
                 applyTheme();
 
-                // With no folder chosen, the actions that need one are disabled and the config
-                // dialogs are not built yet. choosePath enables and builds them later.
+                // With no folder chosen, or a saved one that no longer exists, the actions that need
+                // one are disabled and the config dialogs are not built yet. choosePath enables and
+                // builds them later.
+                if (!Directory.Exists(pathCpk))
+                {
+                    pathCpk = string.Empty;
+                }
                 if (pathCpk == string.Empty)
                 {
                     lblNoCpk.Hide();
@@ -836,7 +841,7 @@ namespace PES_2018_Mod_Manager
                 // Add button on load config form
 
                 Button btnLoadConfig = new Button();
-                    btnLoadConfig.Text = Path.GetFileNameWithoutExtension(txtConfigName.Text);
+                    btnLoadConfig.Text = txtConfigName.Text;
                     btnLoadConfig.BackColor = themeColor;
                     btnLoadConfig.ForeColor = Color.White;
                     btnLoadConfig.Size = new Size(300, 30);
@@ -860,7 +865,7 @@ namespace PES_2018_Mod_Manager
                 // Add button on quick load config form
 
                 Button btnQuickLoadConfig = new Button();
-                    btnQuickLoadConfig.Text = Path.GetFileNameWithoutExtension(txtConfigName.Text);
+                    btnQuickLoadConfig.Text = txtConfigName.Text;
                     btnQuickLoadConfig.BackColor = themeColor;
                     btnQuickLoadConfig.ForeColor = Color.White;
                     btnQuickLoadConfig.Size = new Size(300, 30);
@@ -879,7 +884,7 @@ namespace PES_2018_Mod_Manager
                 // Add button on delete config form
 
                 Button btnDelConfig = new Button();
-                    btnDelConfig.Text = Path.GetFileNameWithoutExtension(txtConfigName.Text);
+                    btnDelConfig.Text = txtConfigName.Text;
                     btnDelConfig.BackColor = themeColor;
                     btnDelConfig.ForeColor = Color.White;
                     btnDelConfig.Size = new Size(300, 30);
@@ -1265,7 +1270,8 @@ namespace PES_2018_Mod_Manager
 
         private void listMods_DragEnter(object sender, DragEventArgs e)
         {
-            if (e.Data.GetDataPresent(DataFormats.FileDrop, false) == true)
+            // Before a folder is chosen there is nowhere to copy to, so no drop is taken.
+            if (pathCpk != string.Empty && e.Data.GetDataPresent(DataFormats.FileDrop, false) == true)
             {
                 e.Effect = DragDropEffects.All;
             }
@@ -1279,11 +1285,15 @@ namespace PES_2018_Mod_Manager
             int i = listMods.Items.Count;
             foreach (string file in files)
             {
-                // The extension test is case-sensitive, so ".CPK" is rejected.
-                if (Path.GetExtension(file) == ".cpk")
+                // The extension test is case-sensitive, so ".CPK" is rejected. A name already in the
+                // folder is refused, as it is already listed.
+                if (Path.GetExtension(file) == ".cpk" && File.Exists(pathCpk + "\\" + Path.GetFileName(file)))
                 {
-                    // File.Copy without overwrite throws IOException when a file of that name is
-                    // already in the folder.
+                    MessageBox.Show(Path.GetFileName(file) + " is already in the folder.",
+                        "File already exists", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+                else if (Path.GetExtension(file) == ".cpk")
+                {
                     File.Copy(file, pathCpk + "\\" + Path.GetFileName(file));
                     FileInfo info = new FileInfo(file);
                     sizes.Add(info.Length);

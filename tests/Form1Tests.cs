@@ -181,6 +181,12 @@ namespace ModManager.Tests
             foreach (string file in Directory.GetFiles(mods)) File.Delete(file);
             Start();
             Assert.True(Get<Label>("lblNoCpk").Visible);
+
+            // A saved folder that no longer exists starts as if none was chosen.
+            Directory.Delete(mods, true);
+            Start();
+            Assert.All(six, b => Assert.False(Get<Button>(b).Enabled));
+            Directory.CreateDirectory(mods);
         }
 
         [Fact]
@@ -479,6 +485,16 @@ namespace ModManager.Tests
             Assert.False(File.Exists(Path.Combine(mods, "notes.txt")));
             Item("d.cpk").Checked = true;
             Assert.Equal("Selected: 1; Total size: 2MB", Get<Label>("lblItemsInfo").Text);
+
+            // A name already in the folder is refused, and no drop is taken before a folder is chosen.
+            captions = Answer(DialogResult.OK, DialogResult.OK);
+            Call("listMods_DragDrop", List, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            Assert.Equal(new[] { "File already exists", "File not supported" }, captions);
+            Assert.Equal(new[] { "a.cpk", "d.cpk" }, Names());
+            Start(null);
+            var enter = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            Call("listMods_DragEnter", List, enter);
+            Assert.Equal(DragDropEffects.None, enter.Effect);
         }
 
         [Fact]
