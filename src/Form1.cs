@@ -121,9 +121,9 @@ namespace PES_2018_Mod_Manager
                 }
                 applyTheme();
 
-                // With no folder chosen, or a saved one that no longer exists, the actions that need
-                // one are disabled and the config dialogs are not built yet. choosePath enables and
-                // builds them later.
+                // With no folder chosen, or a saved one that no longer exists, the actions that
+                // need one are disabled and the config dialogs are not built yet. choosePath
+                // enables and builds them later.
                 if (!Directory.Exists(pathCpk))
                 {
                     pathCpk = string.Empty;
@@ -1285,8 +1285,8 @@ namespace PES_2018_Mod_Manager
             int i = listMods.Items.Count;
             foreach (string file in files)
             {
-                // The extension test is case-sensitive, so ".CPK" is rejected. A name already in the
-                // folder is refused, as it is already listed.
+                // The extension test is case-sensitive, so ".CPK" is rejected. A name already in
+                // the folder is refused, as it is already listed.
                 if (Path.GetExtension(file) == ".cpk" && File.Exists(pathCpk + "\\" + Path.GetFileName(file)))
                 {
                     MessageBox.Show(Path.GetFileName(file) + " is already in the folder.",
