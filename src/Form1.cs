@@ -345,7 +345,7 @@ namespace PES_2018_Mod_Manager
             }
             // 1048576 bytes is one MiB, and the integer division rounds down. Example: 3,670,016
             // bytes shows as 3MB.
-            lblItemsInfo.Text = "Selected: " + listMods.CheckedItems.Count + "; Total size: " + size / (long)1048576 + "MB";
+            lblItemsInfo.Text = "Selected: " + listMods.CheckedItems.Count + "; Total size: " + size / 1048576 + "MB";
 
             if (listMods.Items.Count == listMods.CheckedItems.Count)
             {
@@ -1195,7 +1195,7 @@ namespace PES_2018_Mod_Manager
             string pathCfg = Path.GetDirectoryName(Application.ExecutablePath) + "\\configs\\" + btnConfig.Text;
 
             Point previousPoint = new Point(0, 0);
-            bool previousSelected = false; ;
+            bool previousSelected = false;
             DialogResult result = MessageBox.Show("Are you sure you want to delete configuration '" + btnConfig.Text + "'?" ,
                 "Deletion confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
