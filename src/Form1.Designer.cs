@@ -197,14 +197,14 @@ namespace PES_2018_Mod_Manager
             this.checkToolStripMenuItem.Name = "checkToolStripMenuItem";
             this.checkToolStripMenuItem.Size = new System.Drawing.Size(141, 22);
             this.checkToolStripMenuItem.Text = "Check";
-            this.checkToolStripMenuItem.Click += new System.EventHandler(this.selectToolStripMenuItem_Click);
+            this.checkToolStripMenuItem.Click += new System.EventHandler(this.checkToolStripMenuItem_Click);
             // 
             // checkAllToolStripMenuItem
             // 
             this.checkAllToolStripMenuItem.Name = "checkAllToolStripMenuItem";
             this.checkAllToolStripMenuItem.Size = new System.Drawing.Size(141, 22);
             this.checkAllToolStripMenuItem.Text = "Check All";
-            this.checkAllToolStripMenuItem.Click += new System.EventHandler(this.selectAllToolStripMenuItem_Click);
+            this.checkAllToolStripMenuItem.Click += new System.EventHandler(this.checkAllToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
             // 

@@ -357,7 +357,7 @@ namespace PES_2018_Mod_Manager
             }
         }
 
-        private void selectToolStripMenuItem_Click(object sender, EventArgs e)
+        private void checkToolStripMenuItem_Click(object sender, EventArgs e)
         {
             for (int i = 0; i < listMods.SelectedItems.Count; i++)
             {
@@ -374,7 +374,7 @@ namespace PES_2018_Mod_Manager
             }
         }
 
-        private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
+        private void checkAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // If every item is checked, unchecks all; otherwise checks all.
             if (listMods.Items.Count == listMods.CheckedItems.Count)
